@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class MusicManager : MonoBehaviour {
+
+	public AudioClip sound;
+
+	public MusicManager(){
+
+	}
+	
+	/// <summary>
+	/// Runs in Awake so the clip is set before any Start can play GameMusic.
+	/// </summary>
+	void Awake () {
+		// Throws if no object named GameMusic exists.
+		GameObject x = GameObject.Find("GameMusic");
+		x.audio.clip = sound;
+	}
+	
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,45 @@
+using UnityEngine;
+
+public class UnderAttackGUI : MonoBehaviour {
+
+	public static bool isAttack;
+	
+	public GUIStyle attackBox;
+	public Rect attackBoxR;
+	private float timer;
+	
+	private float native_width = 1280;
+	private float native_height = 800;
+	
+	public UnderAttackGUI(){
+	}
+
+	// Use this for initialization
+	void Start () {
+		isAttack = false;
+		timer = 1;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	
+	void OnGUI(){
+		GUI.depth = -30;
+		
+		float rx = Screen.width / native_width;
+		float ry = Screen.height / native_height;
+	
+		
+		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3 (rx, ry, 1));
+		
+		// Drawn only while the flag is set; the timer is reset to 1 in the same frame, so it never
+		// runs out.
+		if (isAttack == true){
+			timer -= Time.deltaTime;
+			GUI.Box(attackBoxR, string.Empty, attackBox);
+			timer = 1;
+		}
+	}
+}
