@@ -79,6 +79,7 @@ public class EnemyBehaviour : MonoBehaviour {
 		
 		else if (distance < 3f && isDead == false){
 			animation.Play(anim1);
+			UnderAttackGUI.isAttack = true;
 			GOtimer -= Time.deltaTime;
 			if (GOtimer <= 0){
 				GameOver.isOver = true;
@@ -91,13 +92,15 @@ public class EnemyBehaviour : MonoBehaviour {
 		
 		if (isDead == true){	
 			animation.CrossFade("death");
-			// ab switches to 2 after the first report, so the score and Generate message happen
-			// once per death.
+			// ab switches to 2 after the first report, so the score and the messages happen once
+			// per death.
 			if (ab == 1){
 				LevelUpgrade.levScore += 1;
 				print ("LevScore: " + LevelUpgrade.levScore);
 				GameObject x = GameObject.Find("LevelProgress");
 				x.SendMessage("Generate", SendMessageOptions.DontRequireReceiver);
+				x.SendMessage("ZombieProgress", SendMessageOptions.DontRequireReceiver);
+				x.SendMessage("ScoreUpdate", SendMessageOptions.DontRequireReceiver);
 				
 				ab = 2;
 			}

@@ -33,6 +33,9 @@ public class InExitGameGUI : MonoBehaviour {
 	/// pause set elsewhere.
 	/// </summary>
 	void Update() {
+		if (Input.GetKeyDown(KeyCode.Escape)) {
+			isQuit = true;
+		}
 		if (isQuit) {
 			Time.timeScale = 0f;
 		}

@@ -109,12 +109,12 @@ public class MainMenuGUI : MonoBehaviour {
 		// Pressing this writes 0, which the other buttons read as sound on.
 		if (PlayerPrefs.GetInt("Sound") == 1){
 			if (GUI.Button(SoundOffR, string.Empty, SoundOff)){
-				audio.mute = true;
+				audio.mute = false;
 				PlayerPrefs.SetInt("Sound", 0);
 				Debug.Log(PlayerPrefs.GetInt("Sound"));
 			}
 		} else if (GUI.Button(SoundR, string.Empty, Sound)){
-			audio.mute = false;
+			audio.mute = true;
 			PlayerPrefs.SetInt("Sound", 1);
 			Debug.Log(PlayerPrefs.GetInt("Sound"));
 		}

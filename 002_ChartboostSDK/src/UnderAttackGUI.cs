@@ -34,12 +34,15 @@ public class UnderAttackGUI : MonoBehaviour {
 		
 		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3 (rx, ry, 1));
 		
-		// Drawn only while the flag is set; the timer is reset to 1 in the same frame, so it never
-		// runs out.
+		// Drawn while the flag is set; once the timer runs out the flag clears until an attack
+		// raises it again.
 		if (isAttack == true){
 			timer -= Time.deltaTime;
 			GUI.Box(attackBoxR, string.Empty, attackBox);
-			timer = 1;
+			if (timer <= 0){
+				isAttack = false;
+				timer = 1;
+			}
 		}
 	}
 }
