@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class LevelProgress3 : MonoBehaviour {
 	public int countZ;
-	public LevelProgress3(){
-	}
 	// Use this for initialization
 	void Start () {
 		countZ = 0;

@@ -36,9 +36,6 @@ public class MainMenuGUI : MonoBehaviour {
 	
 	private float native_width = 1280;
 	private float native_height = 800;
-	public MainMenuGUI(){
-
-	}
 
 	void Start(){
 		Time.timeScale = 1;

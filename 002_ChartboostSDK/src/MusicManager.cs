@@ -3,10 +3,6 @@ using UnityEngine;
 public class MusicManager : MonoBehaviour {
 
 	public AudioClip sound;
-
-	public MusicManager(){
-
-	}
 	
 	/// <summary>
 	/// Runs in Awake so the clip is set before any Start can play GameMusic.

@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class MyUnitySingleton : MonoBehaviour {
 
-	public MyUnitySingleton(){
-
-	}
-
 	private static MyUnitySingleton instance = null;
 	
 	public static MyUnitySingleton Instance{

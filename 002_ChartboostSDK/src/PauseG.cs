@@ -23,10 +23,6 @@ public class PauseG : MonoBehaviour
 		
 	private float native_width = 1280;
 	private float native_height = 800;
-	
-	public PauseG(){
-
-	}
 
 
 	void Start(){

@@ -13,10 +13,6 @@ public class PlayerGUIScript : MonoBehaviour {
 	
 	private float native_width = 1280;
 	private float native_height = 800;
-	
-	public PlayerGUIScript(){
-
-	}
 
 
 	// Use this for initialization

@@ -12,10 +12,6 @@ public class ScoreGUI : MonoBehaviour {
 	
 	private float native_width = 1280;
 	private float native_height = 800;
-	
-	public ScoreGUI(){
-
-	}
 
 	// Use this for initialization
 	void Start () {

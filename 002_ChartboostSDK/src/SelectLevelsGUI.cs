@@ -57,10 +57,6 @@ public class SelectLevelsGUI : MonoBehaviour {
 	private float native_width = 1280;
 	private float native_height = 800;
 	
-	
-	public SelectLevelsGUI(){
-
-	}
 
 	void Start () {
 		Time.timeScale = 1;

@@ -13,10 +13,6 @@ public class TimeGUI : MonoBehaviour {
 	
 	private float native_width = 1280;
 	private float native_height = 800;
-	
-	public TimeGUI(){
-
-	}
 
 	// Use this for initialization
 	void Start () {

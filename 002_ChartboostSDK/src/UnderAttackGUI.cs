@@ -10,9 +10,6 @@ public class UnderAttackGUI : MonoBehaviour {
 	
 	private float native_width = 1280;
 	private float native_height = 800;
-	
-	public UnderAttackGUI(){
-	}
 
 	// Use this for initialization
 	void Start () {
