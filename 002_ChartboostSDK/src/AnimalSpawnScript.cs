@@ -36,10 +36,10 @@ public class AnimalSpawnScript : MonoBehaviour {
 		
 		// The integer Range gives whole offsets from -5 to 4.
 		Instantiate(enemy, new Vector3(
-		base.transform.position.x + Random.Range(-5, 5),
+		transform.position.x + Random.Range(-5, 5),
 		0, 
-		base.transform.position.z + Random.Range(-5, 5)), 
-		base.transform.rotation);
+		transform.position.z + Random.Range(-5, 5)), 
+		transform.rotation);
 		
 		spawners = SpawnCords.cord1;
 		random = 1;
@@ -51,16 +51,16 @@ public class AnimalSpawnScript : MonoBehaviour {
 		random = Random.Range(1, 5);
 		switch(random){
 			case 1:
-				base.transform.position = new Vector3(255, 0, 180);
+				transform.position = new Vector3(255, 0, 180);
 				break;
 			case 2:
-				base.transform.position = new Vector3(200, 0, 140);
+				transform.position = new Vector3(200, 0, 140);
 				break;
 			case 3:
-				base.transform.position = new Vector3(145, 0, 180);
+				transform.position = new Vector3(145, 0, 180);
 				break;
 			case 4:
-				base.transform.position = new Vector3(200, 0, 240);
+				transform.position = new Vector3(200, 0, 240);
 				break;
 		}
 	
@@ -75,17 +75,17 @@ public class AnimalSpawnScript : MonoBehaviour {
 			
 				if (random == 1 || random == 3){
 					Instantiate(enemy, new Vector3(
-					base.transform.position.x,
+					transform.position.x,
 					0,
-					base.transform.position.z + Random.Range(-100, 100)), 
-					base.transform.rotation);
+					transform.position.z + Random.Range(-100, 100)), 
+					transform.rotation);
 				}
 				if (random == 2 || random == 4){
 					Instantiate(enemy, new Vector3(
-					base.transform.position.x + Random.Range(-100, 100), 
+					transform.position.x + Random.Range(-100, 100), 
 					0, 
-					base.transform.position.z), 
-					base.transform.rotation);
+					transform.position.z), 
+					transform.rotation);
 				}
 			
 			}
