@@ -97,10 +97,10 @@ public class EnemyBehaviour : MonoBehaviour {
 			if (ab == 1){
 				LevelUpgrade.levScore += 1;
 				print ("LevScore: " + LevelUpgrade.levScore);
-				GameObject x = GameObject.Find("LevelProgress");
-				x.SendMessage("Generate", SendMessageOptions.DontRequireReceiver);
-				x.SendMessage("ZombieProgress", SendMessageOptions.DontRequireReceiver);
-				x.SendMessage("ScoreUpdate", SendMessageOptions.DontRequireReceiver);
+				GameObject levelProgress = GameObject.Find("LevelProgress");
+				levelProgress.SendMessage("Generate", SendMessageOptions.DontRequireReceiver);
+				levelProgress.SendMessage("ZombieProgress", SendMessageOptions.DontRequireReceiver);
+				levelProgress.SendMessage("ScoreUpdate", SendMessageOptions.DontRequireReceiver);
 				
 				ab = 2;
 			}

@@ -84,10 +84,9 @@ public class MainMenuGUI : MonoBehaviour {
 				if (PlayerPrefs.GetInt("Sound") != 1){
 					audio.PlayOneShot(sound);
 				}
-				// Throws if no object named GameMusic exists in the scene.
-				GameObject x = GameObject.Find("GameMusic");
 				isMusic = false;
-				x.audio.Stop();
+				// Throws if no object named GameMusic exists in the scene.
+				GameObject.Find("GameMusic").audio.Stop();
 				
 			}
 		}
@@ -97,8 +96,7 @@ public class MainMenuGUI : MonoBehaviour {
 				if (PlayerPrefs.GetInt("Sound") != 1){
 					audio.PlayOneShot(sound);
 				}
-				GameObject x = GameObject.Find("GameMusic");
-				x.audio.Play();
+				GameObject.Find("GameMusic").audio.Play();
 				isMusic = true;
 			}
 		}

@@ -9,8 +9,7 @@ public class MusicManager : MonoBehaviour {
 	/// </summary>
 	void Awake () {
 		// Throws if no object named GameMusic exists.
-		GameObject x = GameObject.Find("GameMusic");
-		x.audio.clip = sound;
+		GameObject.Find("GameMusic").audio.clip = sound;
 	}
 	
 	void Start () {
