@@ -14,7 +14,7 @@ public class EnemyBehaviour : MonoBehaviour {
 	
 	int levelScore;
 	
-	private string anim1;
+	private string attackAnimation;
 	private string anim2;
 	
 	public int health;
@@ -42,12 +42,12 @@ public class EnemyBehaviour : MonoBehaviour {
     	RotationSpeed = 3;
     	
     	if (PlayerPrefs.GetInt("Enemy") == 1){
-    		anim1 = "standBite";
+    		attackAnimation = "standBite";
     	}
     	
     	
     	if (PlayerPrefs.GetInt("Enemy") == 2){
-    		anim1 = "clawsAttackCombo";
+    		attackAnimation = "clawsAttackCombo";
     	}
 	}
 	
@@ -78,7 +78,7 @@ public class EnemyBehaviour : MonoBehaviour {
 		} 
 		
 		else if (distance < 3f && isDead == false){
-			animation.Play(anim1);
+			animation.Play(attackAnimation);
 			UnderAttackGUI.isAttack = true;
 			GOtimer -= Time.deltaTime;
 			if (GOtimer <= 0){
